@@ -32,8 +32,9 @@ public static class Program {
 		try {
 			switch (words[0]) {
 			case "click":
-				GameObject target = GameObject.Find(string.Join(" ", words.Skip(1)));
-				if (target == null) Console.WriteLine("nothing named " + string.Join(" ", words.Skip(1)) + " is there");
+				string name = string.Join(" ", words.Skip(1));
+				GameObject target = GameObject.Find(name);
+				if (target == null) Console.WriteLine("nothing named " + name + " is there");
 				else target.SendMessage("OnMouseDown");
 				Run(1);
 				break;
