@@ -110,10 +110,6 @@ public class Objectives: MonoBehaviour
 		// The joystick stays off until the play button closes the dialog.
 		gamePlayScript.joyStick.GetComponent<JoyStick>().joystickEnabled = false;
 	
-		// This is removed again in OnDisable, so a reloaded scene does not leave a stale handler
-		// on the static event.
-		GoatCollisionScript.GoatCollisionWithObjectType_ += goatCollidedWithObjectType;
-		
 		playButton.GetComponent<DialogButton>().TouchDown_Click_Event+=playGameButtonAction;
 		helpButton.GetComponent<DialogButton>().TouchDown_Click_Event+=helpGameButtonAction;
 		
@@ -831,6 +827,13 @@ public class Objectives: MonoBehaviour
 			gamePlayScript.joyStick.GetComponent<JoyStick>().joystickEnabled = false;
 			setObjectiveIconsOnDialouge();
 		}
+	}
+	
+	void OnEnable()
+	{
+		// This is removed again in OnDisable, so a reloaded scene does not leave a stale handler
+		// on the static event.
+		GoatCollisionScript.GoatCollisionWithObjectType_ += goatCollidedWithObjectType;
 	}
 	
 	void OnDisable()

@@ -10,11 +10,15 @@ public class ScoreScript : MonoBehaviour
 	//use to store all goat collidable game objects type
 	static Dictionary<string,int> ai;
 
-	//set score value to zero in the start function and register the callback function
-	void Start () {
+	//register the callback function each time this is enabled
+	void OnEnable () {
 		// The event is static, so this handler stays attached after the object goes away unless
 		// OnDisable removes it.
 		GoatCollisionScript.GoatCollisionWithObjectType_+= goatCollidedWithObjectType;
+	}
+
+	//set score value to zero in the start function
+	void Start () {
 		// The saved score is reset to 0 every time this component starts, overwriting any earlier
 		// value.
 		PlayerPrefs.SetInt("scoreValue",0);

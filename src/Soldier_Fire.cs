@@ -33,7 +33,7 @@ public class Soldier_Fire : MonoBehaviour {
 		if (distance_player < radius_player && !Wolf_.animation.IsPlaying ("Run")) {
 				StartCoroutine (Delay ());
 				} else {
-			StopCoroutine (Delay());
+			StopAllCoroutines ();
 				}
 
 	}

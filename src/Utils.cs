@@ -51,7 +51,7 @@ public class Utils  {
 		float x1 = obj.localScale.x;
 		float y1 = obj.localScale.y;
 		float x2 = (x1*640.0f)/960.0f*Screen.width/Screen.height;
-		float y2 = (y1*960.0f)/640.0f*Screen.width/Screen.height;
+		float y2 = (y1*960.0f)/640.0f*Screen.height/Screen.width;
 		// Only the x scale and x position are adjusted; y and z are kept.
 		obj.localScale = new Vector3(x2,obj.localScale.y,obj.localScale.z);
 		float x3 = ((obj.localPosition.x*640.0f)/960.0f)*Screen.width/Screen.height;
@@ -69,7 +69,7 @@ public class Utils  {
 	public static  float getMultiObjectY( Transform obj)
 	{
 		float y1 = obj.localScale.y;
-		float y2 = (y1*960.0f)/640.0f*Screen.width/Screen.height;
+		float y2 = (y1*960.0f)/640.0f*Screen.height/Screen.width;
 		return y2;
 	}
 	

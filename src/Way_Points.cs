@@ -54,16 +54,15 @@ public class Way_Points : MonoBehaviour
 	
 	void checkAndChangeNextNode()
 	{
-		// A node counts as reached within 2 units. The path must have a node after the current
-		// index.
-		if((transform.position-path.nodes[currentNodeIndex].transform.position).magnitude<2f)
+		// A node counts as reached within 2 units. At the last node the index stays.
+		if((transform.position-path.nodes[currentNodeIndex].transform.position).magnitude<2f && currentNodeIndex<path.nodes.Length-1)
 		{	
 			currentNodeIndex++;
 			objectToMoveTowards = path.nodes[currentNodeIndex];
 		}
 		
-		//if the selected path is circular then after the last node again go to the first node .
-		if(path.isCircular && (path.nodes.Length-1)==currentNodeIndex)
+		//if the selected path is circular then after reaching the last node again go to the first node .
+		if(path.isCircular && (path.nodes.Length-1)==currentNodeIndex && (transform.position-path.nodes[currentNodeIndex].transform.position).magnitude<2f)
 		{
 			currentNodeIndex =0;
 			objectToMoveTowards = path.nodes[currentNodeIndex];

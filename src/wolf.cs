@@ -67,9 +67,8 @@ public class wolf : MonoBehaviour {
 	public void JumbButton_OnClick(GameObject sender)
 	{
 		
-		// The on-screen jump works only while the joystick is enabled, and neither jump path
-		// checks for ground.
-		if(moveJoystick.joystickEnabled)
+		// The on-screen jump works only while the joystick is enabled and the goat is on the ground.
+		if(moveJoystick.joystickEnabled && character.isGrounded)
 		{
 			
 			moveDirection.y = jumpSpeed;
@@ -148,13 +147,17 @@ public class wolf : MonoBehaviour {
 		transform.Rotate(0, moveJoystick.GetPosition().x, 0);
 
 		
-		if (Input.GetButtonDown ("Jump")) {   // Jump
+		if (Input.GetButtonDown ("Jump") && character.isGrounded) {   // Jump
 			moveDirection.y = jumpSpeed;
 			GoatObject.animation.CrossFade("Attack Jump");
 				}
 
 
 
+		// On the ground the fall speed starts again from rest.
+		if(character.isGrounded && moveDirection.y < 0){
+			moveDirection.y = 0;
+		}
 		// Gravity of 13 units/s² pulls moveDirection.y down. For example, a jumpSpeed of 1 reaches
 		// 0 after about 0.08 s.
 		moveDirection.y -= 13.0f * Time.deltaTime;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -53,6 +54,11 @@ public class LevelTests : SceneTest {
 	[Fact]
 	public void TargetHitCountsOnceAndScores() {
 		Play(2);
+		// a score or controller switched off and on again still counts
+		foreach (GameObject g in new[] { Find("Score"), Find("GameController") }) {
+			g.SetActive(false);
+			g.SetActive(true);
+		}
 		GameObject lion = All("LION")[0];
 		Hit(lion);
 		Hit(lion);
@@ -104,6 +110,11 @@ public class LevelTests : SceneTest {
 		Do("wait 1", "click HelpButton", "click JumpButton");
 		Assert.Equal(0, Goat.transform.position.y);
 		Assert.Equal("Idled", Goat.animation.playing);
+
+		// after standing a while, a step off a ledge falls from rest
+		Goat.transform.position = new Vector3(0, 2, 0);
+		Program.Run(1);
+		Assert.True(Goat.transform.position.y > 1.9f);
 	}
 
 	[Fact]
@@ -146,6 +157,17 @@ public class LevelTests : SceneTest {
 		Assert.False(walker.enabled);
 		Assert.Equal(stopped, lion.transform.position);
 		Assert.Equal("idle", lion.animation.playing);
+
+		// a circular path visits its last node; an open one stays at it
+		HashSet<string> targets = new HashSet<string>();
+		for (int i = 0; i < 900; i++) {
+			if (i == 450) walker.path.isCircular = false;
+			Put(Goat, lion.transform.position.x + 3, lion.transform.position.z);
+			Program.Run(1);
+			if (i < 450) targets.Add(walker.objectToMoveTowards.name);
+		}
+		Assert.Contains("node4", targets);
+		Assert.Equal(3, walker.currentNodeIndex);
 	}
 
 	[Fact]
@@ -169,6 +191,15 @@ public class LevelTests : SceneTest {
 		Play(2);
 		Put(Goat, 27, -27);
 		Do("touch 480 320", "drag 480 420", "wait 4");
+		Assert.True(Goat.GetComponent<wolf>().enabled);
+		Assert.Equal(Scenes.Level, Application.loadedLevelName);
+
+		// a goat that stands near, then leaves before the shot, is spared
+		Do("release");
+		Put(Goat, 33, -20);
+		Do("wait 1");
+		Put(Goat, 0, 0);
+		Do("wait 2");
 		Assert.True(Goat.GetComponent<wolf>().enabled);
 		Assert.Equal(Scenes.Level, Application.loadedLevelName);
 	}

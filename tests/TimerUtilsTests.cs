@@ -81,6 +81,7 @@ public class TimerUtilsTests : SceneTest {
 			Screen.width = 960;
 			Screen.height = 640;
 		}
+		Assert.Equal(1f, Utils.getMultiObjectY(new GameObject("Box").transform), 3);
 		Application.internetReachability = NetworkReachability.NotReachable;
 		Assert.False(Utils.isInternetConnected());
 		Application.internetReachability = NetworkReachability.ReachableViaCarrierDataNetwork;

@@ -147,7 +147,7 @@ namespace UnityEngine {
 	public class MonoBehaviour : Behaviour {
 		internal bool awake, started, live, destroyed;
 		public void StartCoroutine(IEnumerator routine) { Engine.StartCoroutine(this, routine); }
-		public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutine(routine); }
+		public void StopAllCoroutines() { Engine.StopCoroutines(this); }
 	}
 
 	public class WaitForSeconds {

@@ -19,6 +19,9 @@ namespace UnityEngine {
 
 	// The ground is the plane y = 0.
 	public class CharacterController : Collider {
+		// whether the last Move ended on the ground
+		public bool isGrounded { get; private set; }
+
 		public void SimpleMove(Vector3 speed) {
 			transform.position += new Vector3(speed.x, 0, speed.z) * Time.deltaTime;
 		}
@@ -26,6 +29,7 @@ namespace UnityEngine {
 		public void Move(Vector3 motion) {
 			Vector3 p = transform.position + motion;
 			transform.position = new Vector3(p.x, Math.Max(0, p.y), p.z);
+			isGrounded = p.y <= 0;
 		}
 	}
 
