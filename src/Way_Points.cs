@@ -34,9 +34,6 @@ public class Way_Points : MonoBehaviour
 		if (gameObject.name.Equals ("Deer new2")) {
 						gameObject.animation.Play ("RunLoop");
 				}
-		if (gameObject.name.Equals ("Deer new2")) {
-						gameObject.animation.Play ("RunLoop");
-				}
 		if (gameObject.name.Equals ("Wolf")) {
 						gameObject.animation.Play ("Run");
 				}
