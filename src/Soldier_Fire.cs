@@ -58,9 +58,7 @@ public class Soldier_Fire : MonoBehaviour {
 				gameObject.animation.Play("FireReady_squat");
 				player.GetComponent<wolf>().enabled = false;
 				gameObject.transform.LookAt(wolf_mesh);
-				GameObject bulet;
-
-				 bulet = Instantiate(actual_Bulet, 
+				GameObject bulet = Instantiate(actual_Bulet, 
 				                                cube.transform.position, 
 				                                cube.transform.rotation) as GameObject;
 				// The bullet reaches the wolf in 0.5 s, the same moment it is destroyed.

@@ -49,9 +49,7 @@ public class Utils  {
 	public static void makeMultiresObject(Transform obj)
 	{
 		float x1 = obj.localScale.x;
-		float y1 = obj.localScale.y;
 		float x2 = (x1*640.0f)/960.0f*Screen.width/Screen.height;
-		float y2 = (y1*960.0f)/640.0f*Screen.height/Screen.width;
 		// Only the x scale and x position are adjusted; y and z are kept.
 		obj.localScale = new Vector3(x2,obj.localScale.y,obj.localScale.z);
 		float x3 = ((obj.localPosition.x*640.0f)/960.0f)*Screen.width/Screen.height;
@@ -62,37 +60,25 @@ public class Utils  {
 	public static float getMultiObjectX( Transform obj)
 	{
 		float x1 = obj.localScale.x;
-		float x2 = (x1*640.0f)/960.0f*Screen.width/Screen.height;
-		return x2;
+		return (x1*640.0f)/960.0f*Screen.width/Screen.height;
 	}
 	// enter value in local coardinate system between 0-1 
 	public static  float getMultiObjectY( Transform obj)
 	{
 		float y1 = obj.localScale.y;
-		float y2 = (y1*960.0f)/640.0f*Screen.height/Screen.width;
-		return y2;
+		return (y1*960.0f)/640.0f*Screen.height/Screen.width;
 	}
 	
 	// works only called on start
 	public static float getMultiObjPosX(float x)
 	{
-		float x2 = (x*640.0f)/960.0f*Screen.width/Screen.height;
-		return x2;
+		return (x*640.0f)/960.0f*Screen.width/Screen.height;
 	}
 	
 	public static bool isInternetConnected()
 	{
-		bool isOK = false;
 		// Any reachability other than NotReachable counts as connected.
-		if(Application.internetReachability == NetworkReachability.NotReachable)
-		{return isOK;
-		}
-		else
-		{ isOK =true;
-			return isOK;
-		}
-		
-		
+		return Application.internetReachability != NetworkReachability.NotReachable;
 	}
 	
 }
